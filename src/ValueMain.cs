@@ -1,0 +1,83 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.IO;
+
+//【修改标签属性的属性值】
+
+namespace SinFile2
+{
+    public static class ValueMain
+    {
+        public static List<string> GetValue(string sinPath,string tag,string element)
+        {
+            if (!File.Exists(sinPath))
+            {
+                return new List<string>() { "很抱歉，您指定的文件并不存在" };
+            }
+            try
+            {
+                List<string> eleValue= new List<string>();
+                using (FileStream fs = new FileStream(sinPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                {
+                    using (StreamReader sr = new StreamReader(fs, Encoding.UTF8))
+                    {
+                        StringBuilder element1 = new StringBuilder();
+                        element1.Append("[");
+                        element1.Append(tag);
+                        element1.Append("]");
+                        element1.Append(element);
+                        element1.Append(":");
+                        string tempStr;
+                        while ((tempStr = sr.ReadLine()) != null)
+                        {
+                            if (tempStr.Contains(element1.ToString()))
+                            {
+                                eleValue.Add(tempStr.Replace(element1.ToString(), null).Replace(";", null));
+                            }
+                        }
+                    }
+                }
+                return eleValue;
+            }
+            catch (Exception e)
+            {
+                return new List<string>() { e.Message.ToString() };
+            }
+        }
+        public static void SetValue(string sinPath, string tag, string element, string oldValue, string newValue)
+        {
+            if (!File.Exists(sinPath))
+            {
+                return;
+            }
+            string oldContent;
+            StringBuilder oldStr = new StringBuilder();
+            oldStr.Append("[");
+            oldStr.Append(tag);
+            oldStr.Append("]");
+            oldStr.Append(element);
+            oldStr.Append(":");
+            oldStr.Append(oldValue);
+            oldStr.Append(";");
+            StringBuilder newStr = new StringBuilder();
+            newStr.Append("[");
+            newStr.Append(tag);
+            newStr.Append("]");
+            newStr.Append(element);
+            newStr.Append(":");
+            newStr.Append(newValue);
+            newStr.Append(";");
+            using (StreamReader sr = new StreamReader(sinPath, Encoding.UTF8))
+            {
+                oldContent = sr.ReadToEnd().Replace(oldStr.ToString(), newStr.ToString());
+            }
+            using (StreamWriter sw = new StreamWriter(sinPath, false, Encoding.UTF8))
+            {
+                sw.Write(oldContent);
+
+            }
+        }
+    }
+
+}
