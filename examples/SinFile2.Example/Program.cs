@@ -1,0 +1,23 @@
+using System;
+using System.IO;
+namespace SinFile2
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            string sinPath = args[0];
+            FileOpeare.CreateSin(sinPath, "user", "name", "Tom", false);
+            FileOpeare.CreateSin(sinPath, "user", "age", "18", true);
+            FileOpeare.CreateSin(sinPath, "city", "name", "Beijing", true);
+            Console.WriteLine("GetTagContent(user): " + string.Join(" ", TagMain.GetTagContent(sinPath, "user")));
+            Console.WriteLine("GetNoTagContent(user): " + string.Join(" ", TagMain.GetNoTagContent(sinPath, "user")));
+            Console.WriteLine("GetValue(user, name): " + string.Join(" ", ValueMain.GetValue(sinPath, "user", "name")));
+            ValueMain.SetValue(sinPath, "user", "age", "18", "19");
+            TagMain.SetTag(sinPath, "name", "Beijing", "city", "town");
+            ElementMain.SetElement(sinPath, "user", "Tom", "name", "nick");
+            Console.WriteLine("File after SetValue, SetTag and SetElement:");
+            Console.Write(File.ReadAllText(sinPath));
+        }
+    }
+}
