@@ -19,11 +19,11 @@ namespace SinFile2
             FileMode mode;
             if (isCreate)
             {
-                mode = FileMode.Append;
+                mode = FileMode.Create;
             }
             else
             {
-                mode = FileMode.Create;
+                mode = FileMode.Append;
             }
             using (FileStream fs = new FileStream(sinPath, mode, FileAccess.Write, FileShare.ReadWrite))
             {

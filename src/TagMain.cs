@@ -21,7 +21,7 @@ namespace SinFile2
                     while ((tempStr = sr.ReadLine()) != null)
                     {
 
-                        if (tempStr.Contains(tag))
+                        if (tempStr.Contains("[" + tag + "]"))
                         {
                             strTable.Add(tempStr);
                         }
@@ -51,7 +51,7 @@ namespace SinFile2
                     break;
                 }
                 contentStr.Add(strTage[i].Remove(iIndex, jIndex - iIndex + 1));
-                strTage.Remove(strTage[i]);
+                strTage.RemoveAt(i);
             }
             return contentStr;
         }

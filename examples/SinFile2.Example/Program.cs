@@ -7,9 +7,9 @@ namespace SinFile2
         static void Main(string[] args)
         {
             string sinPath = args[0];
-            FileOpeare.CreateSin(sinPath, "user", "name", "Tom", false);
-            FileOpeare.CreateSin(sinPath, "user", "age", "18", true);
-            FileOpeare.CreateSin(sinPath, "city", "name", "Beijing", true);
+            FileOpeare.CreateSin(sinPath, "user", "name", "Tom", true);
+            FileOpeare.CreateSin(sinPath, "user", "age", "18", false);
+            FileOpeare.CreateSin(sinPath, "city", "name", "Beijing", false);
             Console.WriteLine("GetTagContent(user): " + string.Join(" ", TagMain.GetTagContent(sinPath, "user")));
             Console.WriteLine("GetNoTagContent(user): " + string.Join(" ", TagMain.GetNoTagContent(sinPath, "user")));
             Console.WriteLine("GetValue(user, name): " + string.Join(" ", ValueMain.GetValue(sinPath, "user", "name")));

@@ -15,27 +15,27 @@ namespace SinFile2
         }
 
         [Fact]
-        public void CreateSinAppendsOrOverwrites()
+        public void CreateSinCreatesOrAppends()
         {
-            FileOpeare.CreateSin(SinPath, "a", "x", "1", false);
-            FileOpeare.CreateSin(SinPath, "b", "y", "2", true);
+            FileOpeare.CreateSin(SinPath, "a", "x", "1", true);
+            FileOpeare.CreateSin(SinPath, "b", "y", "2", false);
             Assert.Equal(new[] { "[a]x:1;", "[b]y:2;" }, File.ReadAllLines(SinPath));
-            FileOpeare.CreateSin(SinPath, "c", "z", "3", false);
+            FileOpeare.CreateSin(SinPath, "c", "z", "3", true);
             Assert.Equal(new[] { "[c]z:3;" }, File.ReadAllLines(SinPath));
         }
 
         [Fact]
         public void GetTagContentReturnsLinesWithTagInOrder()
         {
-            File.WriteAllLines(SinPath, new[] { "[a]x:1;", "[b]y:2;", "[a]z:3;" });
+            File.WriteAllLines(SinPath, new[] { "[a]x:1;", "[b]y:2;", "[a]z:3;", "[ab]a:a;" });
             Assert.Equal(new[] { "[a]x:1;", "[a]z:3;" }, TagMain.GetTagContent(SinPath, "a"));
         }
 
         [Fact]
         public void GetNoTagContentStripsTagLastLineFirst()
         {
-            File.WriteAllLines(SinPath, new[] { "[a]x:1;", "[b]y:2;", "[a]z:3;" });
-            Assert.Equal(new[] { "z:3;", "x:1;" }, TagMain.GetNoTagContent(SinPath, "a"));
+            File.WriteAllLines(SinPath, new[] { "[a]x:1;", "[b]y:2;", "[a]z:3;", "[a]x:1;" });
+            Assert.Equal(new[] { "x:1;", "z:3;", "x:1;" }, TagMain.GetNoTagContent(SinPath, "a"));
         }
 
         [Fact]
