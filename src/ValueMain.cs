@@ -22,18 +22,18 @@ namespace SinFile2
                 {
                     using (StreamReader sr = new StreamReader(fs, Encoding.UTF8))
                     {
-                        StringBuilder element1 = new StringBuilder();
-                        element1.Append("[");
-                        element1.Append(tag);
-                        element1.Append("]");
-                        element1.Append(element);
-                        element1.Append(":");
+                        StringBuilder prefixStr = new StringBuilder();
+                        prefixStr.Append("[");
+                        prefixStr.Append(tag);
+                        prefixStr.Append("]");
+                        prefixStr.Append(element);
+                        prefixStr.Append(":");
                         string tempStr;
                         while ((tempStr = sr.ReadLine()) != null)
                         {
-                            if (tempStr.Contains(element1.ToString()))
+                            if (tempStr.Contains(prefixStr.ToString()))
                             {
-                                eleValue.Add(tempStr.Replace(element1.ToString(), null).Replace(";", null));
+                                eleValue.Add(tempStr.Replace(prefixStr.ToString(), null).Replace(";", null));
                             }
                         }
                     }
