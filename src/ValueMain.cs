@@ -42,7 +42,7 @@ namespace SinFile2
             }
             catch (Exception e)
             {
-                return new List<string>() { e.Message.ToString() };
+                return new List<string>() { e.Message };
             }
         }
         public static void SetValue(string sinPath, string tag, string element, string oldValue, string newValue)
