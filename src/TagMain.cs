@@ -61,7 +61,7 @@ namespace SinFile2
             {
                 return;
             }
-            string oldContent;
+            string newContent;
             StringBuilder oldStr = new StringBuilder();
             oldStr.Append("[");
             oldStr.Append(oldTag);
@@ -80,11 +80,11 @@ namespace SinFile2
             newStr.Append(";");
             using (StreamReader sr = new StreamReader(sinPath, Encoding.UTF8))
             {
-                oldContent = sr.ReadToEnd().Replace(oldStr.ToString(),newStr.ToString());
+                newContent = sr.ReadToEnd().Replace(oldStr.ToString(),newStr.ToString());
             }
             using (StreamWriter sw = new StreamWriter(sinPath, false, Encoding.UTF8))
             {
-                sw.Write(oldContent);
+                sw.Write(newContent);
             }
         }
     }
